@@ -1,0 +1,64 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+/// <summary>
+/// Handles basic pause menu behaviour: pausing the game, resuming, restarting, and quitting.
+/// </summary>
+public class Pause : MonoBehaviour
+{
+    /// <summary>
+    /// Reference to the UI panel that appears when the game is paused.
+    /// </summary>
+    public GameObject Panel;
+
+    /// <summary>
+    /// Called on start; no logic required here.
+    /// </summary>
+    void Start()
+    {
+
+    }
+
+    /// <summary>
+    /// Update is called once per frame; not used.
+    /// </summary>
+    void Update()
+    {
+
+    }
+
+    /// <summary>
+    /// Activates the pause panel to show the pause menu.
+    /// </summary>
+    public void pause()
+    {
+        // Only the panel is shown; time scale is untouched, so gameplay keeps running behind it.
+        Panel.SetActive(true);
+    }
+
+    /// <summary>
+    /// Deactivates the pause panel to resume the game.
+    /// </summary>
+    public void resume()
+    {
+        Panel.SetActive(false);
+    }
+
+    /// <summary>
+    /// Restarts the game by loading the main game scene again.
+    /// </summary>
+    public void restart()
+    {
+        // Restart always loads "Main Game" by name, whichever level is current.
+        SceneManager.LoadScene("Main Game");
+    }
+
+    /// <summary>
+    /// Quits the game.
+    /// </summary>
+    public void exit()
+    {
+        // Quit has no effect in the editor; it only closes a built player.
+        Application.Quit();
+    }
+}
