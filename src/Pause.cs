@@ -49,8 +49,8 @@ public class Pause : MonoBehaviour
     /// </summary>
     public void restart()
     {
-        // Restart always loads "Main Game" by name, whichever level is current.
-        SceneManager.LoadScene("Main Game");
+        // Restart always loads the first level, "Base Level", whichever level is current.
+        SceneManager.LoadScene("Base Level");
     }
 
     /// <summary>

@@ -4,7 +4,7 @@ using UnityEngine.SceneManagement;
 using Xunit;
 
 /// <summary>
-/// J10, J12, J13: menus move between scenes, and one music object lives across them.
+/// J10–J13: menus and the pause panel move between scenes, and one music object lives across them.
 /// </summary>
 public class SceneTests : SceneTest
 {
@@ -33,6 +33,25 @@ public class SceneTests : SceneTest
         menu.LoadOpening();
         menu.LoadNextLevel();
         Assert.Equal("How To Play", Open());
+    }
+
+    /// <summary>
+    /// J11: pause shows the panel, resume hides it, restart opens the first level, exit asks to quit.
+    /// </summary>
+    [Fact]
+    public void PausePanelShowsHidesRestartsAndQuits()
+    {
+        SceneManager.LoadScene("Base Level 2");
+        Pause pause = new GameObject("Pause").AddComponent<Pause>();
+        pause.Panel = new GameObject("Panel");
+        pause.pause();
+        Assert.True(pause.Panel.activeSelf);
+        pause.resume();
+        Assert.False(pause.Panel.activeSelf);
+        pause.restart();
+        Assert.Equal("Base Level", Open());
+        pause.exit();
+        Assert.True(Application.quitRequested);
     }
 
     /// <summary>
