@@ -58,9 +58,8 @@ public class EnemyControll : MonoBehaviour
     /// </summary>
     void Start()
     {
-        // FindObjectOfType returns the first EnemyHealth in the scene, not necessarily the one on
-        // this object, so damage goes to whichever instance Unity finds first.
-        enemyHealth = FindObjectOfType<EnemyHealth>();
+        // This enemy's own health, so a hit damages the enemy that was struck.
+        enemyHealth = GetComponent<EnemyHealth>();
         // Fire is called by name, so renaming the method silently stops shooting; the first shot
         // comes after delay seconds, then one every fireRate seconds.
         InvokeRepeating("Fire", delay, fireRate);

@@ -100,9 +100,8 @@ public class EnemyControllerLevel3 : MonoBehaviour
     /// </summary>
     void Start()
     {
-        // As in level 1, this takes the first EnemyHealth found in the scene, not necessarily this
-        // object's own.
-        enemyHealth = FindObjectOfType<EnemyHealth>();
+        // As in level 1, this enemy's own health.
+        enemyHealth = GetComponent<EnemyHealth>();
         // Both schedules call the same Fire, so each tick of either one fires a normal shot and
         // also advances the triple-shot timer.
         InvokeRepeating("Fire", delay, fireRate);

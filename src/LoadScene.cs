@@ -55,8 +55,8 @@ public class LoadScene : MonoBehaviour
     /// </summary>
     public void LoadPauseMenu()
     {
-        // Loading Pause as a scene replaces the current one, unlike Pause.pause which only shows a
-        // panel.
+        // Loading Pause as a scene replaces the current one, unlike Pause.pause which shows a panel
+        // over it.
         SceneManager.LoadScene("Pause");
     }
 

@@ -16,13 +16,23 @@ public class MusicControll : MonoBehaviour
     private bool isPlaying = false;
 
     /// <summary>
+    /// The music object that persists; a later copy removes itself.
+    /// </summary>
+    private static MusicControll instance;
+
+    /// <summary>
     /// Awake is called before Start and is used to keep the object alive across scenes
     /// and initialize the AudioSource reference.
     /// </summary>
     void Awake()
     {
-        // No duplicate check is made here, so each load of a scene holding this object adds
-        // another persisting copy.
+        // A copy from a reloaded scene removes itself, so only the first one persists.
+        if (instance != null && instance != this)
+        {
+            Destroy(gameObject);
+            return;
+        }
+        instance = this;
         DontDestroyOnLoad(this.gameObject);
         audioSource = GetComponent<AudioSource>();
     }

@@ -28,20 +28,22 @@ public class Pause : MonoBehaviour
     }
 
     /// <summary>
-    /// Activates the pause panel to show the pause menu.
+    /// Activates the pause panel to show the pause menu, and stops time.
     /// </summary>
     public void pause()
     {
-        // Only the panel is shown; time scale is untouched, so gameplay keeps running behind it.
+        // Stopping time halts play, shots and schedules behind the panel.
         Panel.SetActive(true);
+        Time.timeScale = 0;
     }
 
     /// <summary>
-    /// Deactivates the pause panel to resume the game.
+    /// Deactivates the pause panel and lets time run to resume the game.
     /// </summary>
     public void resume()
     {
         Panel.SetActive(false);
+        Time.timeScale = 1;
     }
 
     /// <summary>
@@ -60,5 +62,13 @@ public class Pause : MonoBehaviour
     {
         // Quit has no effect in the editor; it only closes a built player.
         Application.Quit();
+    }
+
+    /// <summary>
+    /// Lets time run again when a scene load removes the paused menu.
+    /// </summary>
+    void OnDestroy()
+    {
+        Time.timeScale = 1;
     }
 }

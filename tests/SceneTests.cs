@@ -36,7 +36,8 @@ public class SceneTests : SceneTest
     }
 
     /// <summary>
-    /// J11: pause shows the panel, resume hides it, restart opens the first level, exit asks to quit.
+    /// J11: pause shows the panel and stops time, resume hides it and lets time run, restart opens the
+    /// first level with time running, exit asks to quit.
     /// </summary>
     [Fact]
     public void PausePanelShowsHidesRestartsAndQuits()
@@ -46,10 +47,17 @@ public class SceneTests : SceneTest
         pause.Panel = new GameObject("Panel");
         pause.pause();
         Assert.True(pause.Panel.activeSelf);
+        float paused = Time.time;
+        Frames(1);
+        Assert.Equal(paused, Time.time);
         pause.resume();
         Assert.False(pause.Panel.activeSelf);
+        Frames(1);
+        Assert.True(Time.time > paused);
+        pause.pause();
         pause.restart();
         Assert.Equal("Base Level", Open());
+        Assert.Equal(1, Time.timeScale);
         pause.exit();
         Assert.True(Application.quitRequested);
     }
@@ -73,7 +81,8 @@ public class SceneTests : SceneTest
     }
 
     /// <summary>
-    /// J13: the object survives loads; playing is false until PlayMusic; StopMusic stops the source.
+    /// J13: the object survives loads and a later copy leaves; playing is false until PlayMusic;
+    /// StopMusic stops the source.
     /// </summary>
     [Fact]
     public void MusicControlKeepsItsObjectAndStopsTheSource()
@@ -82,6 +91,10 @@ public class SceneTests : SceneTest
         AudioSource source = music.AddComponent<AudioSource>();
         MusicControll control = music.AddComponent<MusicControll>();
         SceneManager.LoadScene("Opening");
+        GameObject copy = new GameObject("Music");
+        copy.AddComponent<MusicControll>();
+        Frames(1);
+        Assert.True(copy == null);
         Assert.True(control != null);
         Assert.False(control.GetIsPlaying());
         control.PlayMusic();

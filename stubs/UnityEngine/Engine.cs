@@ -58,13 +58,14 @@ namespace UnityEngine
         static readonly HashSet<MonoBehaviour> started = new HashSet<MonoBehaviour>();
 
         /// <summary>
-        /// Runs one frame: time moves on; Start, then Update, for each enabled behaviour of each
-        /// active object; the invokes whose time has come; then the due removals.
+        /// Runs one frame: time moves on by deltaTime times the time scale; Start, then Update, for
+        /// each enabled behaviour of each active object; the invokes whose time has come; then the
+        /// due removals.
         /// </summary>
         public static void RunFrame(float deltaTime)
         {
-            Time.deltaTime = deltaTime;
-            Time.clock += deltaTime;
+            Time.deltaTime = deltaTime * Time.timeScale;
+            Time.clock += Time.deltaTime;
             MonoBehaviour[] behaviours = objects.SelectMany(o => o.components).OfType<MonoBehaviour>().ToArray();
             foreach (MonoBehaviour behaviour in behaviours.Where(Runs))
             {
@@ -103,10 +104,14 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// Takes an object and its components out of the scene.
+        /// Takes an object and its components out of the scene, calling their OnDestroy once.
         /// </summary>
         internal static void Remove(GameObject obj)
         {
+            if (objects.Contains(obj))
+            {
+                obj.components.ForEach(c => Call(c, "OnDestroy", null));
+            }
             obj.destroyed = true;
             obj.components.ForEach(c => c.destroyed = true);
             objects.Remove(obj);
@@ -138,6 +143,11 @@ namespace UnityEngine
         /// The last frame's length in seconds.
         /// </summary>
         public static float deltaTime { get; internal set; }
+
+        /// <summary>
+        /// How fast time runs: 1 is normal, 0 stops it.
+        /// </summary>
+        public static float timeScale { get; set; } = 1;
 
         /// <summary>
         /// The time at the start of this frame.
