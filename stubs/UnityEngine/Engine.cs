@@ -108,13 +108,12 @@ namespace UnityEngine
         /// </summary>
         internal static void Remove(GameObject obj)
         {
-            if (objects.Contains(obj))
+            if (objects.Remove(obj))
             {
                 obj.components.ForEach(c => Call(c, "OnDestroy", null));
             }
             obj.destroyed = true;
             obj.components.ForEach(c => c.destroyed = true);
-            objects.Remove(obj);
         }
 
         /// <summary>
