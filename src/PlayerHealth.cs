@@ -51,7 +51,7 @@ public class PlayerHealth : MonoBehaviour
     /// <summary>
     /// PlayerController found on this object or its children.
     /// </summary>
-    private PlayerController PlayerController;
+    private PlayerController childPlayerController;
 
     /// <summary>
     /// True once the player has died.
@@ -74,7 +74,7 @@ public class PlayerHealth : MonoBehaviour
         playerController = GetComponent<PlayerController>();
         // GetComponentInChildren also checks this object first, so it normally finds the same
         // controller as above.
-        PlayerController = GetComponentInChildren<PlayerController>();
+        childPlayerController = GetComponentInChildren<PlayerController>();
 
         // Set starting health
         currentHealth = startingHealth;
@@ -133,6 +133,6 @@ public class PlayerHealth : MonoBehaviour
     {
         isDead = true;
         playerController.enabled = false;
-        PlayerController.enabled = false;
+        childPlayerController.enabled = false;
     }
 }
